@@ -56,9 +56,8 @@ public class LevelUnlock : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-        // a holds the coin balance read once at scene start. Update displays a rather than the
-        // stored Coins, so the purchases below change the saved balance without changing this
-        // field.
+        // a holds the coin balance. Update reads it again from the stored Coins every frame, so the
+        // labels follow the purchases below.
         a = a+ PlayerPrefs.GetInt("Coins",0);
         scrolbar.value = 0.58f;
         nextAndBack[0].gameObject.SetActive(true);
@@ -143,7 +142,8 @@ public class LevelUnlock : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-        // This refreshes every frame from a, so all four labels always agree.
+        // This refreshes every frame from the stored Coins, so all four labels show the balance now.
+        a = PlayerPrefs.GetInt("Coins",0);
         coinsText[0].text = a.ToString();
         coinsText[1].text = a.ToString();
         coinsText[2].text = a.ToString();

@@ -109,7 +109,7 @@ public static class Program
         }
     }
 
-    // Prints each state that differs from the one drawn before (none with no drawn), and returns the states now.
+    // Prints each state that changed since the states drawn before (nothing when there are none), and returns the states now.
     static Dictionary<string, string> Draw(LevelUnlock levelUnlock, Dictionary<string, string> drawn)
     {
         var states = new Dictionary<string, string>();

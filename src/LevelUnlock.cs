@@ -821,7 +821,8 @@ public class LevelUnlock : MonoBehaviour
 
     /// <summary>
     /// carSelection is one ahead of the car on screen. At 1, this shows car 1 and stores 2. At 2,
-    /// it shows car 2 and hides Next. A locked car disables upgrade and start until it is bought.
+    /// it shows car 2, stores 3 and hides Next. A locked car disables upgrade and start until it is
+    /// bought.
     /// </summary>
     public void Nextcarr()
     {
@@ -861,6 +862,7 @@ public class LevelUnlock : MonoBehaviour
             carSelection[1].gameObject.SetActive(false);
             carSelection[0].gameObject.SetActive(false);
             nextCars.gameObject.SetActive(false);
+            PlayerPrefs.SetInt("carSelection", 3);
             upGrade.interactable = false;
             carSelectionUp[2].SetActive(true);
             carSelectionUp[0].SetActive(false);
@@ -875,6 +877,7 @@ public class LevelUnlock : MonoBehaviour
             carSelection[1].gameObject.SetActive(false);
             carSelection[0].gameObject.SetActive(false);
             nextCars.gameObject.SetActive(false);
+            PlayerPrefs.SetInt("carSelection", 3);
             upGrade.interactable = true;
             carSelectionUp[2].SetActive(true);
             carSelectionUp[0].SetActive(false);
@@ -885,10 +888,9 @@ public class LevelUnlock : MonoBehaviour
     }
     public void BackCarr() {
 
-        // Subtracting 1 maps the stored value back to the car to show. A value of 1 gives car 0
-        // without changing the stored value. A value of 2 gives car 1 and stores 1, so the next
-        // Nextcarr redraws car 1 before advancing.
-        Cars = PlayerPrefs.GetInt("carSelection")-1;
+        // The stored value is one ahead of the car on screen, so subtracting 2 gives the car to
+        // show. Each branch stores one ahead of the car it shows, so Nextcarr advances from it.
+        Cars = PlayerPrefs.GetInt("carSelection")-2;
         if (Cars == 0)
         {
             backCars.gameObject.SetActive(false);
@@ -900,6 +902,7 @@ public class LevelUnlock : MonoBehaviour
             carSelectionUp[2].SetActive(false);
             carSelectionUp[0].SetActive(true);
             carSelectionUp[1].SetActive(false);
+            PlayerPrefs.SetInt("carSelection", 1);
             startButton.gameObject.SetActive(true);
         }
        else if (Cars == 1)
@@ -908,10 +911,12 @@ public class LevelUnlock : MonoBehaviour
             carSelection[0].gameObject.SetActive(false);
             carSelection[1].gameObject.SetActive(true);
             carSelection[2].gameObject.SetActive(false);
-            PlayerPrefs.SetInt("carSelection", 1);
+            PlayerPrefs.SetInt("carSelection", 2);
             carSelectionUp[2].SetActive(false);
             carSelectionUp[0].SetActive(false);
             carSelectionUp[1].SetActive(true);
+            upGrade.interactable = PlayerPrefs.GetInt("UnlockCarImages") == 1;
+            startButton.gameObject.SetActive(PlayerPrefs.GetInt("UnlockCarImages") == 1);
 
         }
 

@@ -208,6 +208,14 @@ public class MenuTests
         Assert.Equal(new[] { true, false, false }, Shown(menu.carSelection));
         Assert.False(menu.backCars.gameObject.activeInHierarchy);
         Assert.Equal((0, 0), (PlayerPrefs.GetInt("Car"), PlayerPrefs.GetInt("SelectedCar")));
+
+        // Back from a bought track car to a locked Foxy car disables upgrade and start again.
+        PlayerPrefs.SetInt("UnlockCarImages", 0);
+        PlayerPrefs.SetInt("UnlockCarImage", 1);
+        Press(menu, "Nextcarr", "Nextcarr", "BackCarr");
+        Assert.Equal(new[] { false, true, false }, Shown(menu.carSelection));
+        Assert.False(menu.upGrade.interactable);
+        Assert.False(menu.startButton.gameObject.activeInHierarchy);
     }
 
     [Fact]

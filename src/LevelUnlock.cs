@@ -51,14 +51,14 @@ public class LevelUnlock : MonoBehaviour
     public AudioSource audioSource;
     public AudioClip levelSound,buttonSound,startMenu;
     public Scrollbar scrolbar;
-	int a;
+	int coins;
 
 	// Use this for initialization
 	void Start ()
 	{
-        // a holds the coin balance. Update reads it again from the stored Coins every frame, so the
+        // coins holds the balance. Update reads it again from the stored Coins every frame, so the
         // labels follow the purchases below.
-        a = a+ PlayerPrefs.GetInt("Coins",0);
+        coins = coins+ PlayerPrefs.GetInt("Coins",0);
         scrolbar.value = 0.58f;
         nextAndBack[0].gameObject.SetActive(true);
         nextAndBack[1].gameObject.SetActive(false);
@@ -143,13 +143,13 @@ public class LevelUnlock : MonoBehaviour
 	void Update ()
 	{
         // This refreshes every frame from the stored Coins, so all four labels show the balance now.
-        a = PlayerPrefs.GetInt("Coins",0);
-        coinsText[0].text = a.ToString();
-        coinsText[1].text = a.ToString();
-        coinsText[2].text = a.ToString();
-        coinsText[3].text = a.ToString();
+        coins = PlayerPrefs.GetInt("Coins",0);
+        coinsText[0].text = coins.ToString();
+        coinsText[1].text = coins.ToString();
+        coinsText[2].text = coins.ToString();
+        coinsText[3].text = coins.ToString();
        
-        print("Coins -----" + a);
+        print("Coins -----" + coins);
         // The first active car wins. Foxy and track only become "Car" once their unlock flag is 1,
         // so a locked car shown in the menu leaves the previous "Car" value in place.
         if (radCarActive.activeInHierarchy)

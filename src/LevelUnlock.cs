@@ -64,13 +64,11 @@ public class LevelUnlock : MonoBehaviour
         nextAndBack[1].gameObject.SetActive(false);
 		StagesSelection[0].SetActive(true);
 		StagesSelection[1].SetActive(false);
-        // Writing 0 and reading it straight back means the Cars == 0 branch always runs on scene
-        // start. This local Cars shadows the field, which stays 0 until Nextcarr or BackCarr
-        // assigns it.
+        // Writing 0 and reading it straight back means this branch always runs on scene start.
+        // The field Cars stays 0 until Nextcarr or BackCarr assigns it.
         PlayerPrefs.SetInt("carSelection", 0);
 
-        int Cars = PlayerPrefs.GetInt("carSelection");
-        if (Cars == 0)
+        if (PlayerPrefs.GetInt("carSelection") == 0)
         {
             backCars.gameObject.SetActive(false);
             carSelection[0].gameObject.SetActive(true);
